@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Scrolls the first material's texture offset, adding a fixedDeltaTime step every rendered frame.
+/// </summary>
+public class test_uv : MonoBehaviour
+{
+    public float xspeed;
+    public float yspeed;
+
+    private Vector2 v2;
+    void Start()
+    {
+        v2 = Vector2.zero;
+    }
+
+    private void Update()
+    {
+        v2.x += Time.fixedDeltaTime * xspeed;
+        v2.y += Time.fixedDeltaTime * yspeed;
+        GetComponent<Renderer>().materials[0].mainTextureOffset = v2;
+    }
+}
