@@ -105,6 +105,33 @@ public struct CoinsUpgrade
     public int cost;
 }
 
+/// <summary>
+/// Values that the tables share: the base fire speed, and the coins of an ordinary sign-in day
+/// after the first week.
+/// </summary>
+public struct CommonData
+{
+    public int initFireSpeed;
+    public int signInCoins;
+}
+
+/// <summary>
+/// Keys of the player's saved values.
+/// </summary>
+public enum DataObject
+{
+    COINSAMOUNT,
+    FIRESPEEDLV,
+    FIREPOWERLV,
+    COINSUPGRADELV,
+    OFFLINECOINSLV,
+    DAILYREWARD,
+    LASTSIGNINTIME,
+    CURRENTMODE,
+    SCENESUNLOCKED,
+    CARSUNLOCKED,
+}
+
 public struct DropData
 {
     public DropType dropType;
@@ -219,6 +246,27 @@ public struct LocalAdsList
     public int id;
     public string gp;
     public string appstore;
+}
+
+public struct LocalizationData
+{
+    public string congratulations;
+    public string youGet;
+    public string collect;
+    public string doubleCoins;
+    public string coins;
+    public string tapContinue;
+    public string level;
+    public string speed;
+    public string power;
+    public string offline;
+    public string dailyReward;
+    public string day;
+    public string feedback;
+    public string feedbackTips;
+    public string modeEndless;
+    public string modeLevel;
+    public string upgrade;
 }
 
 /// <summary>

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class OverPanel : MonoBehaviour
+{
+    public GameObject gameOver;
+
+    public void ShowGameOver()
+    {
+        gameOver.SetActive(true);
+    }
+}
