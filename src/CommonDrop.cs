@@ -421,8 +421,9 @@ public class CommonDrop : MonoBehaviour
             {
                 GameObject.Find("Canvas/StartObject/OverPanel").GetComponent<OverPanel>().ShowGameOver();
             }
-            // Hides the popup without removing the item from dropList, so any later rewards stay
-            // queued.
+            // Removes the shown reward, already paid, before hiding the popup; any later rewards
+            // stay queued.
+            dropList.RemoveAt(dropList.Count - 1);
             gameObject.SetActive(false);
         }
     }

@@ -60,7 +60,7 @@ public class PopupTests
     }
 
     [Fact]
-    public void DoubledCoins_AddTwiceTheDropOnce()
+    public void DoubledCoins_AddTwiceTheDropOnceAndLeaveTheQueue()
     {
         GameScene scene = Play.Start();
         Show(false, Drop(DropType.COIN, 0, 50));
@@ -69,6 +69,10 @@ public class PopupTests
         Assert.Equal(150, DataCtrl.Instance.coinsAmount);
         Assert.False(scene.drop.gameObject.activeSelf);
         Assert.NotNull(GameObject.Find("CoinsExtra"));
+
+        Show(false, Drop(DropType.COIN, 0, 20));
+        Assert.Equal("X 20", scene.drop.dropCount.text);
+        Assert.Equal(170, DataCtrl.Instance.coinsAmount);
     }
 
     [Fact]
