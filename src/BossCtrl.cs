@@ -34,16 +34,18 @@ public class BossCtrl : MonoBehaviour
         hp -= hurt;
         if (hp <= 0)
         {
-            boss.GetComponent<Boss>().SetScaled(false);
-            boss.GetComponent<Boss>().SetSlowed(false);
+            Boss enemyBoss = boss.GetComponent<Boss>();
+            enemyBoss.SetScaled(false);
+            enemyBoss.SetSlowed(false);
             DestorySatellite();
             ParticlePool.Instance.ReleaseShield();
             ParticlePool.Instance.ReleaseScale();
             ParticlePool.Instance.ReleaseSatellite();
             ParticlePool.Instance.ReleaseSlow();
+            UICtrl ui = GameObject.Find("Canvas").GetComponent<UICtrl>();
             foreach (BuffType type in System.Enum.GetValues(typeof(BuffType)))
             {
-                GameObject.Find("Canvas").GetComponent<UICtrl>().UpdateBuff(type, 1);
+                ui.UpdateBuff(type, 1);
             }
             boss.SetActive(false);
             GameObject.Find("ScriptsMgr").GetComponent<MyGame>().gameStatus = GameStatus.IDEL;
