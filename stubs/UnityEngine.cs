@@ -104,7 +104,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         internal IEnumerable<GameObject> Children => children.Select(c => c.gameObject);
     }
