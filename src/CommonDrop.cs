@@ -64,19 +64,23 @@ public class CommonDrop : MonoBehaviour
     }
 
     /// <summary>
-    /// Queues the list and shows the last entry. When chest is true, closing the final reward opens
-    /// the game-over panel.
+    /// Queues the list and, unless a reward is already on screen, shows the last entry. When chest
+    /// is true, closing the final reward opens the game-over panel.
     /// </summary>
     public void ShowDrop(List<DropData> list, bool chest = false)
     {
+        bool onScreen = gameObject.activeSelf && dropList.Count > 0;
         // Inserting at index 0 keeps the reward already on screen at the end, so it is not
         // replaced mid-display.
         dropList.InsertRange(0, list);
+        // The reward on screen was paid when shown, so the new batch only waits behind it, and a
+        // chest batch still being shown keeps its game-over panel.
+        isChest = chest || onScreen && isChest;
+        if (onScreen) return;
         // Throws if both the queue and the list are empty. A batch of drops is shown from its last
         // item back to its first.
         dropData = dropList[dropList.Count - 1];
         dropType = dropData.dropType;
-        isChest = chest;
         switch (dropType)
         {
             case DropType.COIN:
@@ -417,14 +421,21 @@ public class CommonDrop : MonoBehaviour
             GameObject coins = ParticlePool.Instance.GetPooledObject(Vector3.zero, 2, -1);
             coins.SetActive(true);
 
-            if (isChest)
+            if (isChest && dropList.Count == 1)
             {
                 GameObject.Find("Canvas/StartObject/OverPanel").GetComponent<OverPanel>().ShowGameOver();
             }
-            // Removes the shown reward, already paid, before hiding the popup; any later rewards
-            // stay queued.
+            // Removes the shown reward, already paid. As in CloseDrop, only the last reward hides
+            // the popup; otherwise the next queued one is applied and shown.
             dropList.RemoveAt(dropList.Count - 1);
-            gameObject.SetActive(false);
+            if (dropList.Count == 0)
+            {
+                gameObject.SetActive(false);
+            }
+            else
+            {
+                ShowDrops(dropList);
+            }
         }
     }
 }

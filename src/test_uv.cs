@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scrolls the first material's texture offset, adding a fixedDeltaTime step every rendered frame.
+/// Scrolls the first material's texture offset, at xspeed and yspeed per second.
 /// </summary>
 public class test_uv : MonoBehaviour
 {
@@ -16,8 +16,8 @@ public class test_uv : MonoBehaviour
 
     private void Update()
     {
-        v2.x += Time.fixedDeltaTime * xspeed;
-        v2.y += Time.fixedDeltaTime * yspeed;
+        v2.x += Time.deltaTime * xspeed;
+        v2.y += Time.deltaTime * yspeed;
         GetComponent<Renderer>().materials[0].mainTextureOffset = v2;
     }
 }

@@ -107,14 +107,14 @@ public class PanelTests
     }
 
     [Fact]
-    public void TextureScroll_MovesTheOffsetAFixedStepEachFrame()
+    public void TextureScroll_MovesTheOffsetBySpeedPerSecond()
     {
         GameScene scene = Play.Start();
         Material material = scene.scroller.GetComponent<Renderer>().materials[0];
         float before = material.mainTextureOffset.x;
         Host.Frame(0.5f);
-        Host.Frame(0.5f);
-        Assert.Equal(before + 2 * Time.fixedDeltaTime * scene.scroller.xspeed, material.mainTextureOffset.x, 5);
+        Host.Frame(0.25f);
+        Assert.Equal(before + 0.75f * scene.scroller.xspeed, material.mainTextureOffset.x, 5);
     }
 
     [Fact]

@@ -80,6 +80,13 @@ public class PopupTests
     {
         GameScene scene = Play.Start();
         Show(true, Drop(DropType.COIN, 0, 30));
+        Show(false, Drop(DropType.COIN, 0, 20));
+        Assert.Equal("X 30", scene.drop.dropCount.text);
+        Assert.Equal(30, DataCtrl.Instance.coinsAmount);
+        scene.drop.BtnDoubleCoins();
+        Host.Frame(0.1f);
+        Assert.Equal("X 20", scene.drop.dropCount.text);
+        Assert.Equal(110, DataCtrl.Instance.coinsAmount);
         Assert.False(scene.over.gameOver.activeSelf);
         Close(scene);
         Assert.True(scene.over.gameOver.activeSelf);
