@@ -67,7 +67,7 @@ public class DailyReward : MonoBehaviour
             else if (i == (DataCtrl.Instance.dailyReward % 7) && UtilsCtrl.Instance.CanSignIn())
             {
                 // In the first week, the coin amount comes from signAwards; type 1 means coins.
-                if (DataCtrl.Instance.dailyReward < 7 && (int)DataCtrl.Instance.signAwards[i].type == 1)//coin
+                if (DataCtrl.Instance.dailyReward < 7 && DataCtrl.Instance.signAwards[i].type == 1)//coin
                 {
                     signCoins[i].gameObject.SetActive(true);
                     signCoins[i].text = DataCtrl.Instance.signAwards[i].award + "";
@@ -136,7 +136,7 @@ public class DailyReward : MonoBehaviour
         {
             AudioCtrl.Instance.PlaySfx(AudioType.UISELECT);
 
-            int awardType = (int)DataCtrl.Instance.signAwards[day].type;
+            int awardType = DataCtrl.Instance.signAwards[day].type;
             int award = DataCtrl.Instance.signAwards[day].award;
             if (DataCtrl.Instance.dailyReward >= 7)
             {
