@@ -421,15 +421,15 @@ public class CommonDrop : MonoBehaviour
             GameObject coins = ParticlePool.Instance.GetPooledObject(Vector3.zero, 2, -1);
             coins.SetActive(true);
 
-            if (isChest && dropList.Count == 1)
-            {
-                GameObject.Find("Canvas/StartObject/OverPanel").GetComponent<OverPanel>().ShowGameOver();
-            }
             // Removes the shown reward, already paid. As in CloseDrop, only the last reward hides
             // the popup; otherwise the next queued one is applied and shown.
             dropList.RemoveAt(dropList.Count - 1);
             if (dropList.Count == 0)
             {
+                if (isChest)
+                {
+                    GameObject.Find("Canvas/StartObject/OverPanel").GetComponent<OverPanel>().ShowGameOver();
+                }
                 gameObject.SetActive(false);
             }
             else
